@@ -6,7 +6,8 @@ namespace Server
 
     /// <summary>
     /// Opens TCP ports in Windows Firewall through the HNetCfg COM objects. Each method creates its
-    /// own policy object instead of sharing one.
+    /// own policy object instead of sharing one. Under Mono there is no COM activation and
+    /// NetFwTypeLib is the stand-in in stubs/, so this class is compiled but not run there.
     /// </summary>
     public class FirewallManager
     {

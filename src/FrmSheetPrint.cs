@@ -27,7 +27,6 @@ namespace Server {
                 dt.Rows.Add(new object[] { "05", "采购退货单" });
                 dt.Rows.Add(new object[] { "06", "要货单" });
                 dt.Rows.Add(new object[] { "07", "批发退货单" });
-                dgvSheetPrint.DataSource = dt;
                 // 打印机列表
                 DataTable dtPrint = new DataTable();
                 dtPrint.Columns.Add("printer_name");
@@ -45,6 +44,9 @@ namespace Server {
                     setupColumn.DisplayMember = "printer_name";
                     setupColumn.DataSource = dtPrint;
                 }
+                // Rows are bound after the printer list is set, so that each row's cell takes the
+                // list: Mono gives a column's DataSource only to cells made afterwards.
+                dgvSheetPrint.DataSource = dt;
 
                 // 执行阅读配置文件
                 if (System.IO.File.Exists(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, _setPrintIni))) {

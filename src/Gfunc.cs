@@ -9,6 +9,8 @@ using System.Data;
 using Server.Common;
 using Server.Model;
 using Server.DAL;
+using Server.Service;
+using AppContext = Server.Common.AppContext;
 
 namespace Server
 {
@@ -97,23 +99,44 @@ namespace Server
         {
             try
             {
-                Server.Model.t_sys_system model = new Server.Model.t_sys_system();
-                model.sys_var_id = varId.Trim();
-                model.sys_var_name = model.sys_var_id;
-                model.sys_var_value = parm.Trim();
+                SetSysParm(null, varId, parm);
             }
             catch (Exception err)
             {
                 MessageBox.Show("保存参数[" + varId.Trim() + "]值失败！\r\n\r\n" + err.Message, AppContext.AppTitle);
             }
         }
+        /// <summary>
+        /// 保存系统参数：先按 sys_var_id 更新，无此行时插入；trans 不为 null 时在该事务内执行
+        /// </summary>
         public static void SetSysParm(DbTransaction trans, string varId, string parm)
         {
+            Server.Model.t_sys_system model = new Server.Model.t_sys_system();
+            model.sys_var_id = varId.Trim();
+            model.sys_var_name = model.sys_var_id;
+            model.sys_var_value = parm.Trim();
+            DBHelper db = DALHelper.DbHelper;
+            if (db.ExecuteNonQuery(trans, CommandType.Text, "UPDATE t_sys_system SET sys_var_value = @sys_var_value WHERE sys_var_id = @sys_var_id",
+                db.CreateParameter("@sys_var_value", model.sys_var_value), db.CreateParameter("@sys_var_id", model.sys_var_id)) == 0)
+            {
+                db.ExecuteNonQuery(trans, CommandType.Text, "INSERT INTO t_sys_system (sys_var_id, sys_var_name, sys_var_value) VALUES (@sys_var_id, @sys_var_name, @sys_var_value)",
+                    db.CreateParameter("@sys_var_id", model.sys_var_id), db.CreateParameter("@sys_var_name", model.sys_var_name), db.CreateParameter("@sys_var_value", model.sys_var_value));
+            }
         }
 
+        /// <summary>
+        /// 读取系统参数：无此行或值为 NULL 时返回默认值
+        /// </summary>
         public static string GetSysParm(string varId, string defaultValue)
         {
-            return defaultValue;
+            DBHelper db = DALHelper.DbHelper;
+            object value = db.ExecuteScalar(CommandType.Text, "SELECT sys_var_value FROM t_sys_system WHERE sys_var_id = @sys_var_id",
+                db.CreateParameter("@sys_var_id", varId.Trim()));
+            if (value == null || value == DBNull.Value)
+            {
+                return defaultValue;
+            }
+            return value.ToString();
         }
 
 

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using Server.Service;
 using System.Reflection.Emit;
 using Server.Common;
-using Server.PetaPoco;
 
 namespace Server
 {
@@ -46,6 +45,7 @@ namespace Server
                 catch
                 { }
             }
+            Application.ApplicationExit += new EventHandler(OnApplicationExit);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FormMain());
