@@ -159,10 +159,11 @@ namespace Server
             }
             byte[] temp = new byte[length];
             Array.Copy(Encoding.Default.GetBytes(source), temp, length);
-            // A last byte above 127 may be the first half of a double-byte character, so it is
-            // zeroed instead of being decoded as a broken character. For example, with length 3
-            // and a two-byte character at bytes 3 and 4, byte 3 is dropped.
-            if (temp[length - 1] > 127)
+            // A last byte above 127 that is the first half of a double-byte character is zeroed
+            // instead of being decoded as a broken character: the cut text is then no longer the
+            // start of source. For example, with length 3 and a two-byte character at bytes 3 and
+            // 4, byte 3 is dropped; the second half of a whole character stays.
+            if (temp[length - 1] > 127 && !source.StartsWith(Encoding.Default.GetString(temp), StringComparison.Ordinal))
             {
                 temp[length - 1] = 0;
             }

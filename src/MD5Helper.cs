@@ -21,13 +21,14 @@ namespace Server
             string retValue = string.Empty;
             try
             {
-                FileStream file = new FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-
-                MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-                byte[] retVal = md5.ComputeHash(file);
-                retValue = ByteArrayToHexString(retVal);
-                file.Close();
-                file.Dispose();
+                using (FileStream file = new FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                {
+                    MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+                    byte[] retVal = md5.ComputeHash(file);
+                    retValue = ByteArrayToHexString(retVal);
+                    file.Close();
+                    file.Dispose();
+                }
             }
             catch (Exception ex)
             {

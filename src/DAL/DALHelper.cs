@@ -270,8 +270,12 @@ namespace Server.DAL
             if (obj != null && obj != DBNull.Value)
             {
                 DateTime o;
-                // Going through ToString drops fractional seconds. 10:15:30.250 comes back as
-                // 10:15:30.
+                // A DateTime is returned as it is: going through ToString would drop fractional
+                // seconds. Other values are parsed from their text.
+                if (obj is DateTime)
+                {
+                    return (DateTime)obj;
+                }
                 if (DateTime.TryParse(obj.ToString(), out o))
                 {
                     return o;

@@ -36,6 +36,7 @@ namespace Server.Tests
             Assert.Equal("ab", Gfunc.StringTruncate("abcd", 2));
             Assert.Equal("", Gfunc.StringTruncate(null, 2));
             Assert.Equal("", Gfunc.StringTruncate("abc", 0));
+            Assert.Equal("中文", Gfunc.StringTruncate("中文", Encoding.Default.GetByteCount("中文")));
 
             Assert.Equal(1.5m, Gfunc.DecParse("1.5"));
             Assert.Equal(0m, Gfunc.DecParse(null));
@@ -72,7 +73,7 @@ namespace Server.Tests
             Guid guid = Guid.NewGuid();
             Assert.Equal(guid, DALHelper.GetGuid(guid.ToString()));
             DateTime time = new DateTime(2024, 1, 5, 10, 15, 30, 250);
-            Assert.Equal(time.AddMilliseconds(-250), DALHelper.GetDateTime(time));
+            Assert.Equal(time, DALHelper.GetDateTime(time));
             Assert.True(DALHelper.GetBool(" true "));
             Assert.Null(DALHelper.GetBool(1));
             Assert.Equal("", DALHelper.GetString(DBNull.Value));
