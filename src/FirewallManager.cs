@@ -20,16 +20,16 @@ namespace Server
         /// </summary>
         public static bool InExceptionExists(string appName)
         {
-            return (from x in ((INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"))).Rules.OfType<INetFwRule>()
+            return (from x in ((INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID(FwPolicy2))).Rules.OfType<INetFwRule>()
                 where x.Name == appName && x.Direction == NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN
-                select x).Any<INetFwRule>();
+                select x).Any();
         }
 
         public static bool OutExceptionExists(string appName)
         {
-            return (from x in ((INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"))).Rules.OfType<INetFwRule>()
+            return (from x in ((INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID(FwPolicy2))).Rules.OfType<INetFwRule>()
                 where x.Name == appName && x.Direction == NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT
-                select x).Any<INetFwRule>();
+                select x).Any();
         }
 
         public static void AddExceptionByCom(string appName, string port)
@@ -48,27 +48,27 @@ namespace Server
         /// </summary>
         private static void AddRuleByCom(string appName, string port)
         {
-            INetFwPolicy2 policy = (INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
-            INetFwRule rule = (INetFwRule) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FWRule"));
-            rule.Name = appName;
-            rule.Direction = NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN;
-            rule.Enabled = true;
+            INetFwPolicy2 policy = (INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID(FwPolicy2));
+            INetFwRule inRule = (INetFwRule) Activator.CreateInstance(Type.GetTypeFromProgID(FwRule));
+            inRule.Name = appName;
+            inRule.Direction = NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN;
+            inRule.Enabled = true;
             // 6 is the IP protocol number for TCP.
-            rule.Protocol = 6;
-            rule.LocalPorts = port;
+            inRule.Protocol = 6;
+            inRule.LocalPorts = port;
             if (!InExceptionExists(appName))
             {
-                policy.Rules.Add(rule);
+                policy.Rules.Add(inRule);
             }
-            INetFwRule rule1 = (INetFwRule) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FWRule"));
-            rule1.Name = appName;
-            rule1.Direction = NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT;
-            rule1.Enabled = true;
-            rule1.Protocol = 6;
-            rule1.LocalPorts = port;
+            INetFwRule outRule = (INetFwRule) Activator.CreateInstance(Type.GetTypeFromProgID(FwRule));
+            outRule.Name = appName;
+            outRule.Direction = NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT;
+            outRule.Enabled = true;
+            outRule.Protocol = 6;
+            outRule.LocalPorts = port;
             if (!OutExceptionExists(appName))
             {
-                policy.Rules.Add(rule1);
+                policy.Rules.Add(outRule);
             }
         }
 
@@ -78,7 +78,7 @@ namespace Server
         /// </summary>
         private static void RemoveRuleByCom(string appName, string port)
         {
-            INetFwPolicy2 policy = (INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
+            INetFwPolicy2 policy = (INetFwPolicy2) Activator.CreateInstance(Type.GetTypeFromProgID(FwPolicy2));
             foreach (INetFwRule rule in from x in policy.Rules.OfType<INetFwRule>()
                 where x.Name == appName && x.LocalPorts == port
                 select x)
