@@ -18,11 +18,11 @@ namespace Server
         [STAThread]
         static void Main(string[] command)
         {
-            bool flag;
-            // Takes ownership of a named mutex. flag is false when the name already exists, and
-            // then this instance shows a message and exits, so only one copy runs.
-            appMutex = new Mutex(true, "evmetor.interface.for.hbposepro", out flag);
-            if (!flag)
+            bool createdNew;
+            // Takes ownership of a named mutex. createdNew is false when the name already exists,
+            // and then this instance shows a message and exits, so only one copy runs.
+            appMutex = new Mutex(true, "evmetor.interface.for.hbposepro", out createdNew);
+            if (!createdNew)
             {
                 try
                 {
